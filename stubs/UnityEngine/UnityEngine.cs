@@ -19,7 +19,7 @@ namespace UnityEngine
     {
         private readonly List<Component> _components = new List<Component>();
 
-        public string name { get; set; }
+        public string name { get; private set; }
 
         public GameObject(string name)
         {
