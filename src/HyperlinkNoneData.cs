@@ -63,7 +63,7 @@ namespace PriviZo.Hyperlink
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return HyperlinkId != null ? HyperlinkId.GetHashCode() : 0;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace PriviZo.Hyperlink
                 if ( CheckFilePath(_hyperlinkOpenFileData.FilePath) )
                 {
                     Process p = Process.Start(_hyperlinkOpenFileData.FilePath);
-                    if ( p != null ) SetFocus(p.MainWindowHandle);
+                    if ( p != null ) { SetFocus(p.MainWindowHandle); p.Dispose(); }
 
                     if ( OnHyperlinkSuccess != null ) OnHyperlinkSuccess();
                 }

@@ -66,7 +66,7 @@ namespace PriviZo.Hyperlink
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return HyperlinkId != null ? HyperlinkId.GetHashCode() : 0;
         }
     }
 }

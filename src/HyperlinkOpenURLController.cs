@@ -43,6 +43,7 @@ namespace PriviZo.Hyperlink
                     if ( p != null )
                     {
                         SetFocus(p.MainWindowHandle);
+                        p.Dispose();
                     }
 
                     if ( OnHyperlinkSuccess != null ) OnHyperlinkSuccess();
@@ -69,10 +70,6 @@ namespace PriviZo.Hyperlink
             if ( !url.Contains("http://") && !url.Contains("https://") )
             {
                 url = "http://" + url;
-            }
-            else if ( url.Substring(0, 5) == "https" )
-            {
-                url = url.Replace("https:", "http:");
             }
 
             return url;

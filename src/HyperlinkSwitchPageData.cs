@@ -109,7 +109,7 @@ namespace PriviZo.Hyperlink
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return HyperlinkId != null ? HyperlinkId.GetHashCode() : 0;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -34,9 +33,10 @@ namespace PriviZo.Hyperlink.Tests
         /// <summary>
         /// An executable script that leaves a file beside itself when it runs.
         /// </summary>
-        private static string MakeScript()
+        private static string MakeScript(string path = null)
         {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sh");
+            path = path ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sh");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, "#!/bin/sh\ntouch \"$0.ran\"\n");
             Process.Start("chmod", "+x " + path).WaitForExit();
             return path;
@@ -141,15 +141,27 @@ namespace PriviZo.Hyperlink.Tests
         }
 
         [Fact]
-        public void OpenURLCompletesTheSchemeAndReachesProcessStart()
+        public void OpenURLStartsTheCompletedAddress()
         {
-            var controller = Watch(new HyperlinkOpenURLController(new HyperlinkOpenURLData { Url = "example.com" }));
+            // Mono runs an executable file whose relative path reads as the address, so each
+            // address gets a script in the working folder that shows it was started.
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string http = MakeScript(Path.Combine(folder, "http:", "example.com"));
+            string https = MakeScript(Path.Combine(folder, "https:", "example.org"));
+            string workingFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                foreach ( var url in new[] { "example.com", "https://example.org" } )
+                    Watch(new HyperlinkOpenURLController(new HyperlinkOpenURLData { Url = url })).HyperlinkInvoke();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingFolder;
+            }
 
-            // This machine's Mono throws Win32Exception when asked to shell-open a web address.
-            var thrown = Record.Exception(() => controller.HyperlinkInvoke());
-
-            Assert.DoesNotContain("fail", _events);
-            Assert.True(thrown is Win32Exception || _events.Contains("success"));
+            Assert.True(Ran(http) && Ran(https));
+            Assert.Equal(new[] { "start", "success", "start", "success" }, _events);
         }
 
         [Fact]
