@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
-using System.Linq;
 
 namespace PriviZo.Hyperlink
 {

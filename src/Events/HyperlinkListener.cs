@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using PriviZo.Hyperlink.Events;
 
 namespace PriviZo.Hyperlink.Events
 {

@@ -83,11 +83,3 @@ namespace UnityEngine.EventSystems
     {
     }
 }
-
-namespace UnityEngine.UI
-{
-    // Only declared so that the namespace that HyperlinkListener imports exists.
-    internal class Namespace
-    {
-    }
-}
